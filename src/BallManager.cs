@@ -2,6 +2,19 @@ using UnityEngine;
 using System.Collections.Generic;
 
 /// <summary>
+/// BallManager indexes its sprite array by this value, so the order follows that array.
+/// </summary>
+public enum BallType
+{
+    SeasonHard,
+    ZombieSucker,
+    GrenadeBall,
+    ChemicalSpill,
+    TeslaBall,
+    Frozoneite
+}
+
+/// <summary>
 /// Chooses the bowler side, builds the pool of owned balls, and each second picks a random ball,
 /// spends its stock and shows it in the bowler's hand.
 /// </summary>

@@ -6,6 +6,25 @@ using UnityEngine;
 using UnityEngine.UI;
 using System.Runtime.Serialization.Formatters.Binary;
 
+/// <summary>
+/// PackSelectionManager casts the bat index to this value, so the order follows the bat row.
+/// </summary>
+public enum BatType
+{
+    WoodenLord,
+    HellFire,
+    LigtningStrike,
+    NinjaChop,
+    WildStorm,
+    TecnoKiller
+}
+
+public enum PlayerType
+{
+    Lefty,
+    Righty
+}
+
 
 
 /// <summary>

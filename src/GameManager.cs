@@ -2,6 +2,15 @@ using UnityEngine;
 using System.Collections;
 using UnityEngine.UI;
 
+public enum GameState
+{
+    InGame,
+    Paused,
+    GameWon,
+    GameOver,
+    StoryState
+}
+
 public class GameManager : MonoBehaviour
 {
     /// <summary>

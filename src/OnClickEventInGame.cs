@@ -1,5 +1,16 @@
 using UnityEngine;
 
+public enum OnClickInGame
+{
+	Main,
+	Share,
+	Pause,
+	Restart,
+	Resume,
+	Hit,
+	Next
+}
+
 public class OnClickEventInGame : MonoBehaviour {
 
 	public OnClickInGame ClickType;

@@ -2,6 +2,23 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 
+public enum ZombieType
+{
+    Walker,
+    Runner,
+    Jumper,
+    Crawler,
+    Ghost,
+    Limpy,
+    Boss
+}
+
+public enum SubType
+{
+    Option1,
+    Option2
+}
+
 /// <summary>
 /// Drives one zombie's path, animator states, status-effect tints and depth sorting; AnimState 1 is
 /// set when a path ends at the player and 2 on death.
