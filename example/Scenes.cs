@@ -485,7 +485,7 @@ public static class Scenes
         Transform hud = Ui("Raw", canvas).transform;
 
         GameManager game = Add<GameManager>(Go("GameManager"));
-        game.storyCanvas = Ui("StoryCanvas", canvas);
+        game.storyCanvas = Off(Ui("StoryCanvas", canvas));
         game.storyPage = Picture("StoryPage", game.storyCanvas.transform);
         game.nextPageButton = Btn("NextPage", game.storyCanvas.transform, game.GoToNextPage, "Next");
         game.bacButton = Btn("BackPage", game.storyCanvas.transform, game.GoBackPage, "Back");
@@ -528,7 +528,9 @@ public static class Scenes
         InGameButton("Main", gui.Game_OverPanel.transform, OnClickInGame.Main);
         Btn("Retry", gui.Game_OverPanel.transform, () => game.StartCoroutine(game.DisplayLoading(Application.loadedLevelName)));
         gui.Game_pause = Off(Ui("PausePanel", canvas));
-        InGameButton("Resume", gui.Game_pause.transform, OnClickInGame.Resume);
+        InGameButton("Resume", canvas, OnClickInGame.Resume);
+        InGameButton("RestartFromPause", gui.Game_pause.transform, OnClickInGame.Restart);
+        InGameButton("MainFromPause", gui.Game_pause.transform, OnClickInGame.Main);
         LevelButton("PauseOff", gui.Game_pause.transform, OnClickLevel.pauseof, null, hud.gameObject);
         LevelButton("LevelPause", canvas, OnClickLevel.pause, null, hud.gameObject);
         InGameButton("Hit", hud, OnClickInGame.Hit);
@@ -700,7 +702,8 @@ public static class Scenes
         zombies.Crawler = new[] { Zombie("Crawler 1", ZombieType.Crawler, SubType.Option1, prefabs), Zombie("Crawler 2", ZombieType.Crawler, SubType.Option2, prefabs) };
         zombies.Ghost = new[] { Zombie("Ghost 1", ZombieType.Ghost, SubType.Option1, prefabs), Zombie("Ghost 2", ZombieType.Ghost, SubType.Option2, prefabs) };
         zombies.Limpy = new[] { Zombie("Limpy 1", ZombieType.Limpy, SubType.Option1, prefabs), Zombie("Limpy 2", ZombieType.Limpy, SubType.Option2, prefabs) };
-        zombies.Boss = Zombie("Boss", ZombieType.Boss, SubType.Option1, Go("ZombieContainer").transform);
+        Go("ZombieContainer");
+        zombies.Boss = Zombie("Boss", ZombieType.Boss, SubType.Option1, null);
         zombies.Boss.gameObject.SetActive(false);
         GameObject spit = Collider<Transform>(Off(Go("Spit", zombies.Boss)), "Spit", 0.3f).gameObject;
         Animated(spit);

@@ -193,8 +193,8 @@ public class DataManager : MonoBehaviour
         gamedata.Mute = Mute;
         gamedata.LevelUnlocked = LevelUnlocked;
         gamedata.ZombieUnlock = ZombieUnlock;
-        // current_opo_Team_Number, is_Team_Select, Set_Deactivate_Pop, is_Demo_Match and batUnlock
-        // are not copied into GameData, so they reset on each launch.
+        // current_opo_Team_Number, is_Team_Select, Set_Deactivate_Pop and is_Demo_Match are not
+        // copied into GameData, so they reset on each launch.
         gamedata.current_level = current_level;
         gamedata.levelcomplete = levelcomplete;
         gamedata.current_opo = current_opo;
@@ -202,6 +202,7 @@ public class DataManager : MonoBehaviour
         gamedata.current_pack = current_pack;
         gamedata.ballList = ballList;
         gamedata.batUnlocked = batUnlocked;
+        gamedata.batUnlock = batUnlock;
         gamedata.tuto = tuto;
         gamedata.currentCoins = currentCoins;
         gamedata.collectedCoins = collectedCoins;
@@ -239,6 +240,7 @@ public class DataManager : MonoBehaviour
             current_pack = gamedata.current_pack;      
             ballList = gamedata.ballList;   
             batUnlocked = gamedata.batUnlocked;
+            batUnlock = gamedata.batUnlock;
             currentCoins = gamedata.currentCoins;
             collectedCoins = gamedata.collectedCoins;
             currentxp = gamedata.currentxp;
