@@ -45,8 +45,9 @@ namespace UnityEngine.UI
 
     public class Image : Graphic
     {
+        float fill = 1;
         public Sprite sprite;
-        public float fillAmount = 1;
+        public float fillAmount { get { return fill; } set { fill = Mathf.Clamp01(value); } }
     }
 
     public class Selectable : EventSystems.UIBehaviour

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -52,6 +53,26 @@ static class Play
         while (GameManager.instance.storyCanvas.activeSelf) Scenes.Click("NextPage");
         Scenes.Event(GameManager.instance.gameObject, "StartGameAfterAnimation");
         Scenes.Click("StartGame");
+    }
+
+    /// <summary>The bowler's throw event, the ball in the batsman's zone and a swipe from him toward a screen offset.</summary>
+    public static GameObject Hit(Vector2 toward)
+    {
+        Scenes.Event(Bowler.ins.gameObject, "do_throw");
+        GameObject ball = destroy.ins.newBallIns;
+        Scenes.Trigger(PlayerTurn.ins.gameObject, ball);
+        Scenes.Swipe(new Vector2(0, -300), new Vector2(0, -300) + toward);
+        Scenes.Trigger(PlayerTurn.ins.gameObject, ball, false);
+        return ball;
+    }
+
+    /// <summary>Waits for a walking zombie of the pool, then a hit ball meets it at the given height.</summary>
+    public static void Kill(float height)
+    {
+        while (!Zombie_Manager.ins.Zombies.Any(z => z.activeSelf)) Scenes.Frames(1);
+        GameObject zombie = Zombie_Manager.ins.Zombies.First(z => z.activeSelf);
+        zombie.transform.position = new Vector3(0, height, 0);
+        Scenes.Trigger(zombie, Hit(new Vector2(0, 200)));
     }
 
     public static string Output(Action action)
