@@ -837,6 +837,8 @@ public static class Scenes
         holesMovement bob = Add<holesMovement>(Go("HoleBob", field, -1, 2));
         bob.Smooth = 5;
         bob.doVerticle = true;
-        Add<RotateWithSlider>(Go("Dial", field));
+        GameObject dial = Go("Dial", field);
+        dial.transform.localEulerAngles = new Vector3(0, 0, 90);
+        Add<RotateWithSlider>(dial);
     }
 }

@@ -18,6 +18,8 @@ namespace UnityEngine
         internal static readonly List<Object> destroyQueue = new List<Object>();
         internal static readonly List<Invocation> invokes = new List<Invocation>();
         internal static readonly List<Coroutine> routines = new List<Coroutine>();
+        /// <summary>Waits end this much early, so one summed from frames of a fixed length ends on the frame it is due.</summary>
+        const float Epsilon = 1e-4f;
         internal static bool inFrame, pastEndOfFrame;
         internal static int frame;
         static bool loading;
@@ -281,7 +283,7 @@ namespace UnityEngine
                 this.owner = owner;
                 this.method = method;
                 this.repeat = repeat;
-                due = Time.time + delay;
+                due = Time.time + delay - Epsilon;
             }
         }
 
@@ -318,7 +320,7 @@ namespace UnityEngine
             if (!more || c.done) { c.done = true; return; }
             object wait = c.routine.Current;
             c.after = frame;
-            c.until = wait is WaitForSeconds w ? Time.time + w.seconds : float.MinValue;
+            c.until = wait is WaitForSeconds w ? Time.time + w.seconds - Epsilon : float.MinValue;
             c.endOfFrame = wait is WaitForEndOfFrame;
             if (c.endOfFrame && (!inFrame || pastEndOfFrame)) c.after = frame;
             else if (c.endOfFrame) c.after = frame - 1;
