@@ -298,9 +298,7 @@ public static class Scenes
         progress.levels = new Image[9];
         progress.levelstext = new Text[9];
         progress.coins = new Image[9];
-        GameObject floating = Ui("Floating", prefabs);
-        Add<Text>(floating);
-        Add<currencymove>(floating);
+        GameObject floating = Floating();
         for (int team = 0; team < 9; team++)
         {
             progress.levels[team] = Picture("Bar " + team, canvas);
@@ -315,6 +313,16 @@ public static class Scenes
             coins.ifopage = canvas;
             reward.onClick.AddListener(coins.OnClick);
         }
+    }
+
+    /// <summary>The floating currency text that a purchase or reward leaves, with its coin icon off.</summary>
+    static GameObject Floating()
+    {
+        GameObject floating = Ui("Floating", prefabs);
+        Add<Text>(floating);
+        Add<currencymove>(floating);
+        Off(Ui("Floating Coin", floating.transform));
+        return floating;
     }
 
     static Button LevelButton(string name, Transform parent, OnClickLevel type, GameObject info = null, GameObject raw = null)
@@ -375,10 +383,7 @@ public static class Scenes
             Ui(BatPrices[bat].ToString(), index.transform);
             Label("Bat " + bat + " Price", button.transform, BatPrices[bat] + " XP");
         }
-        GameObject floating = Ui("Floating", prefabs);
-        Add<Text>(floating);
-        Add<currencymove>(floating);
-        Off(Ui("Floating Coin", floating.transform));
+        GameObject floating = Floating();
         buybat buyer = Add<buybat>(buy.gameObject);
         buyer.dedtext = floating;
         buyer.mainpage = bats;

@@ -41,7 +41,7 @@ namespace UnityEngine
         public TouchPhase phase;
     }
 
-    public enum KeyCode { None, Escape, R, Z }
+    public enum KeyCode { Escape }
 
     public static class Input
     {
