@@ -23,13 +23,7 @@ public class BallScript : MonoBehaviour
         IsBallHitted = false;
         GetComponent<SpriteRenderer>().enabled = true;
         transform.position = BallManager.instance.ThrowAnchors[0].position;
-        LeanTween.moveSpline(gameObject, Path(BallManager.instance.ThrowAnchors, false), ThrowTime).setOnComplete(() =>
-        {
-            if (!IsBallHitted)
-            {
-                DestroyBallFromBall();
-            }
-        });
+        LeanTween.moveSpline(gameObject, Path(BallManager.instance.ThrowAnchors, false), ThrowTime).setOnComplete(DestroyBallFromBall);
     }
 
     /// <summary>
@@ -42,10 +36,7 @@ public class BallScript : MonoBehaviour
         ThisBallType = type;
         IsBallHitted = true;
         LeanTween.cancel(gameObject);
-        LeanTween.moveSpline(gameObject, Path(BallManager.instance.ThrowAnchors, true), ThrowTime).setOnComplete(() =>
-        {
-            DestroyBall();
-        });
+        LeanTween.moveSpline(gameObject, Path(BallManager.instance.ThrowAnchors, true), ThrowTime).setOnComplete(DestroyBall);
     }
 
     /// <summary>
