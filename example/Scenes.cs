@@ -104,13 +104,15 @@ public static class Scenes
 
     // ---- building ----
 
-    static void Begin()
+    /// <summary>A scene's start: its SoundManager, the inactive holder of its prefabs, and its canvas.</summary>
+    static Transform Begin()
     {
         named.Clear();
         toggles.Clear();
         prefabs = Go("Prefabs").transform;
         prefabs.gameObject.SetActive(false);
         Sound();
+        return Ui("Canvas").transform;
     }
 
     static GameObject Go(string name, Transform parent = null, float x = 0, float y = 0)
@@ -235,8 +237,7 @@ public static class Scenes
 
     static void MainMenu()
     {
-        Begin();
-        Transform canvas = Ui("Canvas").transform;
+        Transform canvas = Begin();
         MainMenuManager menu = Add<MainMenuManager>(Go("MainMenuManager"));
         menu.LoadingScreen = Ui("LoadingScreen", canvas);
         menu.LoadingSlider = Bar("LoadingSlider", menu.LoadingScreen.transform, 0);
@@ -274,8 +275,7 @@ public static class Scenes
 
     static void TeamSelect()
     {
-        Begin();
-        Transform canvas = Ui("Canvas").transform;
+        Transform canvas = Begin();
         Inventory(canvas);
         GameObject pages = Ui("Pages", canvas);
         Add<DragSnapper>(pages);
@@ -338,8 +338,7 @@ public static class Scenes
 
     static void LevelSelection()
     {
-        Begin();
-        Transform canvas = Ui("Canvas").transform;
+        Transform canvas = Begin();
         LevelManager levels = Add<LevelManager>(Go("LevelManager"));
         levels.XP = Label("XP", canvas);
         levels.Coin = Label("Coins", canvas);
@@ -363,8 +362,7 @@ public static class Scenes
     /// <summary>The bat shop: the bats, the info panel with its buy button, bat6, close and done.</summary>
     static void BatShop()
     {
-        Begin();
-        Transform canvas = Ui("Canvas").transform;
+        Transform canvas = Begin();
         Inventory(canvas);
         GameObject raw = Off(Ui("Raw", canvas));
         GameObject info = Off(Ui("Info", canvas));
@@ -398,8 +396,7 @@ public static class Scenes
     /// <summary>The pack screen: bats to buy with coins, the hand, the balls and go.</summary>
     static void PackSelection()
     {
-        Begin();
-        Transform canvas = Ui("Canvas").transform;
+        Transform canvas = Begin();
         PackSelectionManager pack = Add<PackSelectionManager>(Go("PackSelectionManager"));
         GameObject windows = Ui("Windows", canvas);
         Animated(windows);
@@ -479,14 +476,13 @@ public static class Scenes
     /// </summary>
     static void GamePlay()
     {
-        Begin();
+        Transform canvas = Begin();
         GameObject cameraObject = Go("Main Camera");
         cameraObject.tag = "MainCamera";
         cameraObject.transform.position = new Vector3(0, 0, -10);
         Add<Camera>(cameraObject);
         Add<BlurOptimized>(cameraObject).enabled = false;
         Add<cameraShake>(cameraObject);
-        Transform canvas = Ui("Canvas").transform;
         Transform hud = Ui("Raw", canvas).transform;
 
         GameManager game = Add<GameManager>(Go("GameManager"));
