@@ -322,8 +322,7 @@ namespace UnityEngine
             c.after = frame;
             c.until = wait is WaitForSeconds w ? Time.time + w.seconds - Epsilon : float.MinValue;
             c.endOfFrame = wait is WaitForEndOfFrame;
-            if (c.endOfFrame && (!inFrame || pastEndOfFrame)) c.after = frame;
-            else if (c.endOfFrame) c.after = frame - 1;
+            if (c.endOfFrame && inFrame && !pastEndOfFrame) c.after = frame - 1;
         }
 
         static void RunRoutines(bool endOfFrame)
