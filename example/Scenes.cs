@@ -402,13 +402,14 @@ public static class Scenes
         Animated(windows);
         GameObject batWindow = Ui("BatWindow", windows.transform);
         Animated(batWindow);
-        GameObject batRow = Ui("BatRow", batWindow.transform);
+        // at x = -350 the row shows bat 0, as PackSelectionManager places it on a later visit
+        GameObject batRow = Ui("BatRow", batWindow.transform, -350);
         pack.BatSelection = Add<DragSnapper>(batRow);
         pack.batselectionTrans = batRow.transform;
         pack.batBuyButton = new GameObject[5];
         for (int bat = 0; bat < 6; bat++)
         {
-            GameObject item = Ui("PackBat " + bat, batRow.transform, bat * 350);
+            GameObject item = Ui("PackBat " + bat, batRow.transform, (bat + 1) * 350);
             if (bat == 0) continue;
             string name = (bat + 1).ToString();
             pack.batBuyButton[bat - 1] = Btn("BuyBat " + bat, item.transform, () =>
@@ -527,7 +528,6 @@ public static class Scenes
         gui.ScoreFail = Label("ScoreFail", gui.Game_OverPanel.transform);
         InGameButton("Restart", gui.Game_OverPanel.transform, OnClickInGame.Restart);
         InGameButton("Main", gui.Game_OverPanel.transform, OnClickInGame.Main);
-        Btn("Retry", gui.Game_OverPanel.transform, () => game.StartCoroutine(game.DisplayLoading(Application.loadedLevelName)));
         gui.Game_pause = Off(Ui("PausePanel", canvas));
         InGameButton("Resume", canvas, OnClickInGame.Resume);
         InGameButton("RestartFromPause", gui.Game_pause.transform, OnClickInGame.Restart);
@@ -634,7 +634,11 @@ public static class Scenes
         return zombie;
     }
 
-    /// <summary>Zombie_Manager with its pool prefabs; each walks down with obs_moveDown and wears a badge.</summary>
+    /// <summary>
+    /// Zombie_Manager with its pool prefabs; each walks down with obs_moveDown and wears a badge (child 0)
+    /// with its flag (0/1) holding the flag image (0/1/0). The badge is hidden and the flag shown, as the
+    /// tutorial's zigzag reads it; a boss shows its badge and hides its flag, which its level switches on.
+    /// </summary>
     static void ZombiePool(Transform field, Transform canvas)
     {
         Zombie_Manager pool = Add<Zombie_Manager>(Go("Spawner", field, 0, 4));
@@ -645,11 +649,11 @@ public static class Scenes
             Add<SpriteRenderer>(z);
             Animated(z);
             Add<obs_moveDown>(z).speed = 0.5f;
-            GameObject badge = Off(Ui(name + " Badge", z.transform));
+            GameObject badge = Ui(name + " Badge", z.transform);
             Label(name + " Name", badge.transform);
             GameObject flag = Ui(name + " Flag", badge.transform);
             Add<Image>(flag);
-            Off(flag);
+            Off(name.StartsWith("Boss") ? flag : badge);
             Picture(name + " FlagImage", flag.transform);
             return z;
         };

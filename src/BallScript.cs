@@ -22,6 +22,7 @@ public class BallScript : MonoBehaviour
         IsBallThrown = true;
         IsBallHitted = false;
         GetComponent<SpriteRenderer>().enabled = true;
+        GetComponent<TrailRenderer>().enabled = true;
         transform.position = BallManager.instance.ThrowAnchors[0].position;
         LeanTween.moveSpline(gameObject, Path(BallManager.instance.ThrowAnchors, false), ThrowTime).setOnComplete(DestroyBallFromBall);
     }

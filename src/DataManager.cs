@@ -401,7 +401,7 @@ class GameData
         ZombieUnlock = new bool[12] { false, false, false, false, false, false, false, false, false, false, false, false };
 
         current_opo = "bangladesh";
-        batUnlock = new bool[6] { false, false, false, false, false, false };
+        batUnlock = new bool[6] { true, false, false, false, false, false };
         ballList = new List<int>[6]
             {
                 new List<int>(){ 0 },

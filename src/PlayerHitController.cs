@@ -32,6 +32,14 @@ public class PlayerHitController : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// The swing clip's end event lowers the flag, so the next swing plays the clip again.
+    /// </summary>
+    public void SwingStop()
+    {
+        GetComponent<Animator>().SetBool("hit", false);
+    }
+
     void OnTriggerEnter2D(Collider2D Target)
     {
         if (Target.tag == "Ball")

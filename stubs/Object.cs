@@ -134,7 +134,7 @@ namespace UnityEngine
             bool was = activeInHierarchy;
             active = value;
             if (was && !activeInHierarchy) Host.Disable(this);
-            else if (!was && activeInHierarchy) Host.WakeIfLive(this);
+            else if (!was && activeInHierarchy) Host.WakeIfLive(this, true);
         }
 
         /// <summary>Calls the named method on every script of this object, with the argument when it takes one.</summary>

@@ -11,8 +11,10 @@ namespace UnityEngine
     public static class Time
     {
         static float scale = 1;
+        /// <summary>The clock is summed in a double, so frames of a fixed length add up to whole seconds however long the play.</summary>
+        static double clock;
 
-        public static float time { get; private set; }
+        public static float time { get { return (float)clock; } }
         public static float deltaTime { get; private set; }
         public static float smoothDeltaTime { get { return deltaTime; } }
         public static float unscaledDeltaTime { get; private set; }
@@ -22,13 +24,13 @@ namespace UnityEngine
         {
             unscaledDeltaTime = seconds;
             deltaTime = seconds * scale;
-            time += deltaTime;
+            clock += deltaTime;
         }
 
         internal static void Reset()
         {
             scale = 1;
-            time = deltaTime = unscaledDeltaTime = 0;
+            clock = deltaTime = unscaledDeltaTime = 0;
         }
     }
 

@@ -51,6 +51,7 @@ public class MatchTests
     {
         Play.Player(0, 7, data => data.current_pack = 1);
         Play.ToMatch(0);
+        Assert.True(FlagShown(Zombie_Manager.ins.Zombies[1].transform, 0, 1));
         Assert.False(GameManager.instance.storyCanvas.activeSelf);
         Assert.True(GameManager.instance.Halt);
         Assert.True(SoundManager.instance.bgSound.mute);
@@ -63,8 +64,20 @@ public class MatchTests
             Assert.Equal(1, Time.timeScale);
             Assert.Equal(targets[level], destroy.ins.target_run);
             Assert.Equal("Target : " + targets[level], Play.Text("TargetText"));
+            if (level >= 5) Assert.True(FlagShown(Zombie_Manager.ins.Zombies[0].transform, 0, 1, 0));
         }
         Play.NoErrors();
+    }
+
+    /// <summary>Each part on the path from the pooled zombie is switched on, and the last shows the opponent's flag.</summary>
+    static bool FlagShown(Transform zombie, params int[] path)
+    {
+        foreach (int child in path)
+        {
+            zombie = zombie.GetChild(child);
+            if (!zombie.gameObject.activeSelf) return false;
+        }
+        return zombie.GetComponent<Image>().sprite == destroy.ins.myflag;
     }
 
     [Fact]
@@ -90,15 +103,6 @@ public class MatchTests
         Assert.Equal(pops + 1, SoundManager.instance.popUpAS.plays);
         Assert.True(Scenes.Find("OverPanel").activeSelf);
         Assert.True(Camera.main.GetComponent<BlurOptimized>().enabled);
-
-        Scenes.Click("Retry");
-        Assert.Equal(1, Time.timeScale);
-        Assert.True(Scenes.Find("LoadingScreen").activeSelf);
-        Assert.Contains("WALKER ZOMBIE", Play.Text("ZombieInfo"));
-        Assert.Equal(game.zombieCount, Scenes.Get<Animator>("LoadingProp").GetInteger("ZombieCount"));
-        Scenes.Run(3.1f);
-        Assert.NotSame(game, GameManager.instance);
-        Assert.Equal("gameplay", Application.loadedLevelName);
 
         Play.Player(0);
         Scenes.Click("Unlimited");
@@ -159,6 +163,10 @@ public class MatchTests
         Assert.Equal(new Vector2(-2, 2.3f), destroy.ins.direction);
         Assert.True(Scenes.Get<Animator>("Lefty").GetBool("hit"));
         Scenes.Trigger(destroy.ins.gameObject, ball);
+        Assert.False(ball.activeSelf);
+        Scenes.Event(Bowler.ins.gameObject, "do_throw");
+        Assert.True(ball.activeSelf);
+        Scenes.Run(1.7f);
         Assert.False(ball.activeSelf);
         Play.NoErrors();
     }

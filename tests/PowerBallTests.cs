@@ -106,6 +106,10 @@ public class PowerBallTests
         Assert.True(ball.transform.position.y > y);
         Scenes.Run(1.1f);
         Assert.False(ball.IsBallThrown);
+        Scenes.Event(player.gameObject, "SwingStop");
+        Assert.False(player.GetComponent<Animator>().GetBool("hit"));
+        Scenes.Event(balls.gameObject, "ThrowBall");
+        Assert.True(ball.GetComponent<TrailRenderer>().enabled);
         Play.NoErrors();
     }
 
@@ -248,6 +252,7 @@ public class PowerBallTests
     public void HitBallsActOnAZombieByTheirType()
     {
         ToMatch();
+        Scenes.Run(64);
         Transform[] walkers = Enumerable.Range(0, 5).Select(i => Spawn(ZombieManager.instance.Walker[0], i - 2)).ToArray();
         Scenes.Run(1);
         Transform frozen = walkers[0], radiated = walkers[1], blown = walkers[2], shocked = walkers[3], sucked = walkers[4];
@@ -287,7 +292,7 @@ public class PowerBallTests
         Assert.Equal(at, frozen.position);
         Assert.Equal(2, frozen.GetChild(2).GetComponent<Animator>().GetInteger("AnimState"));
         Assert.Equal(Color.white, radiated.GetComponent<SpriteRenderer>().color);
-        Assert.InRange(Health(radiated), 0.299f, 0.351f);
+        Assert.Equal(0.35f, Health(radiated), 3);
         Scenes.Run(1.1f);
         Assert.Equal(1, frozen.GetComponent<Animator>().speed);
         Scenes.Run(0.5f);

@@ -309,6 +309,10 @@ public class ScreenTests
         Scenes.Click("Unlimited");
         Assert.False(Scenes.Find("BuyBat 1").activeSelf);
         Assert.True(Scenes.Find("BuyBat 2").activeSelf);
+        Assert.Equal(0, PackSelectionManager.instance.BatSelection.GetCurrentTarget);
+        Assert.Equal(0, Scenes.Find("BatRow").transform.localPosition.x + Scenes.Find("PackBat 0").transform.localPosition.x);
+        Scenes.Click("GoBabyGo");
+        Assert.Equal(BatType.WoodenLord, Play.Data.GetSetBatType);
         Play.NoErrors();
     }
 
