@@ -708,6 +708,7 @@ public static class Scenes
         zombies.Ghost = new[] { Zombie("Ghost 1", ZombieType.Ghost, SubType.Option1, prefabs), Zombie("Ghost 2", ZombieType.Ghost, SubType.Option2, prefabs) };
         zombies.Limpy = new[] { Zombie("Limpy 1", ZombieType.Limpy, SubType.Option1, prefabs), Zombie("Limpy 2", ZombieType.Limpy, SubType.Option2, prefabs) };
         Go("ZombieContainer");
+        zombies.totalNoOfWaves = 2;
         zombies.Boss = Zombie("Boss", ZombieType.Boss, SubType.Option1, null);
         zombies.Boss.gameObject.SetActive(false);
         GameObject spit = Collider<Transform>(Off(Go("Spit", zombies.Boss)), "Spit", 0.3f).gameObject;

@@ -88,8 +88,8 @@ public class GUIManager : MonoBehaviour {
 
                 Camera.main.GetComponent<BlurOptimized>().enabled = true;
 
-                // In unlimited mode no game-over panel is shown here; only the pause button is
-                // hidden.
+                // In unlimited mode no game-over panel is shown here; the high score is kept and
+                // the pause button is hidden.
                 if (!DataManager.instance.unlimited_V)
                 {
                     Game_OverPanel.SetActive(true);
@@ -97,6 +97,8 @@ public class GUIManager : MonoBehaviour {
 
                 else
                 {
+                    SetHighScoreUnlimited();
+                    DataManager.instance.Save();
                 }
                 PauseButton.SetActive(false);
 

@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections;
 using System.Collections.Generic;
 
 public class ZombieManager : MonoBehaviour 
@@ -30,10 +31,10 @@ public class ZombieManager : MonoBehaviour
 	//limpy data for the unity editor.
 	public Transform[] Limpy = new Transform[2];		//array
  	//int
-	public static int NoOfZombiesPerWave ;									
-	public static float Delay_Per_Zombie_Inst ;									
+	public static int NoOfZombiesPerWave = 5;									
+	public static float Delay_Per_Zombie_Inst = 1.5f;									
 	public static int NoOfWaves ;									
-	public static int Delay_Per_Wave ;									
+	public static int Delay_Per_Wave = 3;									
 	public int totalNoOfWaves ;								
 	//the screen when the player gets hit
 	public GameObject ScreenBlood ;						
@@ -79,7 +80,49 @@ public class ZombieManager : MonoBehaviour
 	// Use this for initialization
 	void Start () 
 	{
- 		
+ 		// Only the unlimited mode brings its zombies in waves; a level match keeps Zombie_Manager's.
+ 		if (DataManager.instance.unlimited_V)
+ 		{
+ 			for (int i = 0; i < DataManager.instance.ZombieUnlock.Length; i++)
+ 			{
+ 				if (DataManager.instance.ZombieUnlock[i])
+ 					CurrUnlockZombie.Add (i);
+ 			}
+ 			StartCoroutine ("GenerateWave");
+ 		}
+	}
+
+	/// <summary>
+	/// One wave after another: after Delay_Per_Wave seconds GenrateHuman gets the wave's number, then
+	/// NoOfZombiesPerWave unlocked zombies come into the container Delay_Per_Zombie_Inst apart, with the
+	/// boss after every totalNoOfWaves-th wave. The wave ends when the container is empty.
+	/// </summary>
+	IEnumerator GenerateWave ()
+	{
+		Transform[][] zombies = { Walker, Runner, Jumper, Crawler, Ghost, Limpy };
+		while (true)
+		{
+			waitngForNewLayer = true;
+			yield return new WaitForSeconds (Delay_Per_Wave);
+			HumanManager.instance.GenrateHuman (NoOfWaveDone);
+			NoOfWaveDone ++;
+			for (int i = 0; i < NoOfZombiesPerWave; i++)
+			{
+				if (i > 0)
+					yield return new WaitForSeconds (Delay_Per_Zombie_Inst);
+				// Unlock slot s is prefab s % 2 of the (s / 2)-th type.
+				int slot = CurrUnlockZombie [Random.Range (0, CurrUnlockZombie.Count)];
+				Transform zombie = Instantiate (zombies [slot / 2] [slot % 2]) as Transform;
+				zombie.SetParent (HumanManager.instance.zombieContainer);
+			}
+			// The boss is the scene's own; once it has died it does not come back.
+			if (NoOfWaveDone % totalNoOfWaves == 0 && Boss != null)
+				Boss.gameObject.SetActive (true);
+			waitngForNewLayer = false;
+			while (HumanManager.instance.zombieContainer.childCount > 0)
+				yield return null;
+			NoOfWavesCompleted ++;
+		}
 	}
 	
 	//when the zombie dies

@@ -274,6 +274,11 @@ public class ZombieMovement : MonoBehaviour {
         }
     }
     public void Destroy() {
+        // The death clip's last event: the zombie leaves the container, so the bystanders count
+        // only those left.
+        transform.SetParent(null);
+        Destroy(gameObject);
+        HumanManager.instance.setPositionOfHuman();
     }
     public void CancelLean() {
         LeanTween.cancel(ThisZombie);

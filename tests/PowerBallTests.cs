@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -13,14 +14,43 @@ public class PowerBallTests
         Play.ToMatch(level);
     }
 
-    /// <summary>What the host does for the zombie waves: a ZombieManager prefab placed in the container.</summary>
-    static Transform Spawn(Transform prefab, float x = 0)
+    /// <summary>The unlimited mode, as a player reaches it: the menu's Unlimited button, then Go on the pack screen.</summary>
+    static void Unlimited(System.Action<DataManager> setup = null)
     {
-        Transform zombie = Object.Instantiate(prefab);
-        zombie.SetParent(Scenes.Find("ZombieContainer").transform);
-        zombie.position = new Vector3(x, 4, 0);
+        Play.Player(0, 0, setup);
+        Go();
+    }
+
+    static void Go()
+    {
+        Scenes.Click("Unlimited");
+        Scenes.Click("GoBabyGo");
+        Scenes.Run(3.1f);
+    }
+
+    /// <summary>Plays until the awaited wave is out, and gives its zombies in the order they came.</summary>
+    static Transform[] Wave()
+    {
         Scenes.Frames(1);
-        return zombie;
+        for (int frame = 0; ZombieManager.instance.waitngForNewLayer && frame < 1000; frame++) Scenes.Frames(1);
+        Scenes.Frames(1);
+        Transform container = Scenes.Find("ZombieContainer").transform;
+        return Enumerable.Range(0, container.childCount).Select(container.GetChild).ToArray();
+    }
+
+    /// <summary>The unlimited mode played to its second wave, which brings the boss.</summary>
+    static Transform[] ToBoss()
+    {
+        Unlimited();
+        foreach (Transform zombie in Wave()) Kill(zombie);
+        return Wave();
+    }
+
+    /// <summary>A hit grenade ball kills the zombie, and the end of its death clip removes it.</summary>
+    static void Kill(Transform zombie)
+    {
+        Scenes.Trigger(zombie.gameObject, Shot(0, BallType.GrenadeBall).gameObject);
+        Scenes.Event(zombie.gameObject, "Destroy");
     }
 
     /// <summary>A ball of the given type thrown and hit back by the player.</summary>
@@ -67,12 +97,8 @@ public class PowerBallTests
         Assert.True(balls.BallControl[0].IsBallThrown);
         Assert.True(balls.BallControl[1].IsBallThrown);
         Assert.Equal(balls.GetShootballType, balls.BallControl[1].ThisBallType);
-        ZombieManager.instance.waitngForNewLayer = true;
-        Scenes.Event(balls.gameObject, "ThrowBall");
-        Assert.False(balls.BallControl[2].IsBallThrown);
 
         Scenes.Run(2.1f);
-        Assert.Equal(2, balls.RightyBowler.GetComponent<Animator>().GetInteger("AnimState"));
         Assert.False(balls.BallControl[0].IsBallThrown);
         Assert.False(balls.BallControl[0].GetComponent<SpriteRenderer>().enabled);
         Assert.Equal(balls.RightAnchors[2].position, balls.BallControl[0].transform.position);
@@ -139,10 +165,9 @@ public class PowerBallTests
     [Fact]
     public void ZombiesBystandersAndSpitLowerTheHealthBarUntilTheGameIsOverOnce()
     {
-        ToMatch();
+        Transform zombie = ToBoss()[0];
         PlayerHitController player = PlayerHitController.instance;
         RectTransform bar = (RectTransform)Scenes.Find("HealthBar").transform;
-        Transform zombie = Spawn(ZombieManager.instance.Walker[0]);
         Scenes.Event(zombie.gameObject, "HitPlayer");
         Assert.Equal(99, player.Health);
         Assert.Equal(297, bar.sizeDelta.x, 3);
@@ -156,8 +181,6 @@ public class PowerBallTests
         Assert.Equal(98, player.Health);
 
         GameObject spit = ZombieManager.instance.SpitGO.gameObject;
-        ZombieManager.instance.Boss.gameObject.SetActive(true);
-        Scenes.Frames(1);
         Scenes.Event(ZombieManager.instance.Boss.gameObject, "ChangeBossState");
         Scenes.Run(2);
         Assert.True((spit.transform.position - (player.transform.position + new Vector3(0, 0.1f, 0))).magnitude < 0.05f);
@@ -169,7 +192,7 @@ public class PowerBallTests
         int pops = SoundManager.instance.popUpAS.plays;
         while (player.Health > 0) Scenes.Event(zombie.gameObject, "HitPlayer");
         Assert.Equal(0, bar.sizeDelta.x);
-        Assert.True(Scenes.Find("OverPanel").activeSelf);
+        Assert.True(GameManager.instance.Halt);
         Scenes.Event(zombie.gameObject, "HitPlayer");
         Assert.Equal(pops + 1, SoundManager.instance.popUpAS.plays);
         Play.NoErrors();
@@ -178,46 +201,54 @@ public class PowerBallTests
     [Fact]
     public void EachZombieTypeTakesItsPathAndEndsAtThePlayer()
     {
-        ToMatch();
-        ZombieManager zombies = ZombieManager.instance;
-        Transform[] straight = { Spawn(zombies.Walker[0]), Spawn(zombies.Crawler[0]), Spawn(zombies.Limpy[0]), Spawn(zombies.Runner[0]) };
-        Transform ghost = Spawn(zombies.Ghost[0]);
-        Transform[] legs = { Spawn(zombies.Jumper[0]), Spawn(zombies.Jumper[1]), Spawn(zombies.Runner[1]) };
-        Animator jumper = legs[1].GetComponent<Animator>();
-        Scenes.Run(3.5f);
-        Assert.Equal(3, jumper.GetInteger("AnimState"));
-        Scenes.Run(3);
-        Assert.Equal(0, jumper.GetInteger("AnimState"));
-        Scenes.Run(4.44f);
-        Assert.Equal(0, ghost.position.y, 1);
-        float x = ghost.position.x;
-        Scenes.Run(7);
-        Assert.Equal(-2, ghost.position.y, 1);
-        Assert.Equal(-x, ghost.position.x, 1);
-        Assert.Equal(0, legs[2].GetComponent<Animator>().GetInteger("AnimState"));
-        Scenes.Run(18.1f);
+        // besides the first walker: the runner that walks and runs, the jumper that jumps at once, the ghost
+        Unlimited(data => data.ZombieUnlock[3] = data.ZombieUnlock[5] = data.ZombieUnlock[8] = true);
+        // the seed gives this wave each of the four kinds
+        Random.seed = 7;
+        // each zombie's animation states and x positions, from the frame it comes
+        Transform container = Scenes.Find("ZombieContainer").transform;
+        Dictionary<Transform, List<int>> states = new Dictionary<Transform, List<int>>();
+        Dictionary<Transform, List<float>> xs = new Dictionary<Transform, List<float>>();
+        for (int frame = 0; frame < 2500; frame++)
+        {
+            Scenes.Frames(1);
+            foreach (Transform zombie in Enumerable.Range(0, container.childCount).Select(container.GetChild))
+            {
+                if (!states.ContainsKey(zombie))
+                {
+                    states[zombie] = new List<int> { 0 };
+                    xs[zombie] = new List<float>();
+                }
+                int state = zombie.GetComponent<Animator>().GetInteger("AnimState");
+                if (state != states[zombie].Last()) states[zombie].Add(state);
+                xs[zombie].Add(zombie.position.x);
+            }
+        }
 
-        Vector3 player = zombies.PlayerTransform.position;
-        foreach (Transform zombie in straight)
+        Vector3 player = ZombieManager.instance.PlayerTransform.position;
+        Assert.Equal(new[] { "Ghost", "Jumper", "Runner", "Walker" }, states.Keys.Select(z => z.GetComponent<ZombieMovement>().zombieType.ToString()).Distinct().OrderBy(t => t));
+        foreach (Transform zombie in states.Keys)
         {
-            Assert.Equal(player.y + 0.5f, zombie.position.y, 2);
-            Assert.InRange(zombie.position.x - player.x, -1, 1);
-        }
-        foreach (Transform zombie in legs.Append(ghost).Concat(straight))
-        {
-            Assert.Equal(1, zombie.GetComponent<Animator>().GetInteger("AnimState"));
+            ZombieType type = zombie.GetComponent<ZombieMovement>().zombieType;
+            Assert.Equal(type == ZombieType.Jumper || type == ZombieType.Runner ? new[] { 0, 3, 0, 3, 1 } : new[] { 0, 1 }, states[zombie]);
             Assert.Equal(1, zombie.GetChild(0).GetComponent<Animator>().GetInteger("AnimState"));
+            if (type == ZombieType.Walker)
+            {
+                Assert.Equal(player.y + 0.5f, zombie.position.y, 2);
+                Assert.InRange(zombie.position.x - player.x, -1, 1);
+            }
+            else Assert.Equal(-3, zombie.localPosition.y, 2);
+            if (type == ZombieType.Ghost) Assert.Equal(-xs[zombie].Min(), xs[zombie].Max(), 1);
         }
-        Assert.All(legs.Append(ghost), zombie => Assert.Equal(-3, zombie.localPosition.y, 2));
         Play.NoErrors();
     }
 
     [Fact]
     public void TheBossPacesPausesEveryFiveSecondsAndABallStopsItsSpit()
     {
-        ToMatch();
+        ToBoss();
         Transform boss = ZombieManager.instance.Boss;
-        boss.gameObject.SetActive(true);
+        Assert.True(boss.gameObject.activeSelf);
         Scenes.Run(1);
         Assert.True(boss.position.x > 0);
         Scenes.Run(4.1f);
@@ -251,10 +282,11 @@ public class PowerBallTests
     [Fact]
     public void HitBallsActOnAZombieByTheirType()
     {
-        ToMatch();
+        Play.Player(0);
+        // a minute at the menu first, so the radiation below runs past a minute of play
         Scenes.Run(64);
-        Transform[] walkers = Enumerable.Range(0, 5).Select(i => Spawn(ZombieManager.instance.Walker[0], i - 2)).ToArray();
-        Scenes.Run(1);
+        Go();
+        Transform[] walkers = Wave();
         Transform frozen = walkers[0], radiated = walkers[1], blown = walkers[2], shocked = walkers[3], sucked = walkers[4];
 
         Scenes.Trigger(frozen.gameObject, Shot(0, BallType.Frozoneite).gameObject);
@@ -303,10 +335,10 @@ public class PowerBallTests
     [Fact]
     public void ADeathScoresByHeightAndTheEffectsSortByHeightAndFade()
     {
-        ToMatch();
-        Transform high = Spawn(ZombieManager.instance.Walker[0]);
+        Unlimited();
+        Transform[] wave = Wave();
+        Transform high = wave[0], low = wave[1];
         high.position = new Vector3(0, 2, 0);
-        Transform low = Spawn(ZombieManager.instance.Walker[0]);
         low.position = new Vector3(0, -1, 0);
         Scenes.Trigger(high.gameObject, Shot(0, BallType.GrenadeBall).gameObject);
         Scenes.Trigger(low.gameObject, Shot(1, BallType.GrenadeBall).gameObject);
@@ -346,31 +378,64 @@ public class PowerBallTests
     }
 
     [Fact]
-    public void BystandersCrossOnTheirLaneAtEachMultipleOfTheThreshold()
+    public void TwoUnlimitedWavesBringUnlockedZombiesBystandersAndTheBossAndGameOverKeepsTheBetterHighScore()
     {
-        ToMatch(1, data => data.current_pack = 1);
-        HumanManager humans = HumanManager.instance;
-        humans.GenrateHuman(0);
-        Assert.False(humans.genrateHumanBool);
-        humans.GenrateHuman(1);
-        Assert.True(humans.genrateHumanBool);
-        Assert.Equal(3, humans.generateHumanAfterZombieDeadCount);
-        Spawn(ZombieManager.instance.Walker[0]);
-        Spawn(ZombieManager.instance.Walker[0]);
-        humans.setPositionOfHuman();
-        Assert.Equal(0, humans.transform.childCount);
-        Spawn(ZombieManager.instance.Walker[0]);
-        humans.setPositionOfHuman();
-        Transform human = humans.transform.GetChild(0);
-        Scenes.Frames(1);
+        Unlimited(data =>
+        {
+            data.current_pack = 1;
+            data.current_level = 1;
+            data.ZombieUnlock[7] = true;
+            data.unlimitedModeHighScore = 20;
+        });
+        BallManager balls = BallManager.instance;
+        Transform container = Scenes.Find("ZombieContainer").transform, humans = HumanManager.instance.transform;
+        for (int wave = 0; wave < 2; wave++)
+        {
+            Assert.True(ZombieManager.instance.waitngForNewLayer);
+            Scenes.Run(1);
+            Assert.Equal(2, balls.LeftyBowler.GetComponent<Animator>().GetInteger("AnimState"));
+            Scenes.Event(balls.gameObject, "ThrowBall");
+            Assert.False(balls.BallControl[0].IsBallThrown);
+            Assert.Equal(0, container.childCount);
+
+            Transform[] zombies = Wave();
+            Assert.Equal(wave + 1, ZombieManager.instance.NoOfWaveDone);
+            Assert.Equal(5, zombies.Length);
+            Assert.All(zombies, zombie => Assert.Contains(zombie.name, new[] { "Walker 1(Clone)", "Crawler 2(Clone)" }));
+            Assert.Equal(wave == 1, ZombieManager.instance.Boss.gameObject.activeSelf);
+            Scenes.Event(balls.gameObject, "ThrowBall");
+            Assert.True(balls.BallControl[0].IsBallThrown);
+            for (int k = 0; k < zombies.Length; k++)
+            {
+                int crossing = humans.childCount, left = zombies.Length - 1 - k;
+                Kill(zombies[k]);
+                Assert.Equal(left, container.childCount);
+                // pack 1, level 1: from the second wave, a bystander at each multiple of 3 left
+                Assert.Equal(wave == 1 && left % 3 == 0 ? crossing + 1 : crossing, humans.childCount);
+            }
+            Scenes.Frames(1);
+            Assert.All(zombies, zombie => Assert.True(zombie == null));
+            Assert.Equal(wave + 1, ZombieManager.instance.NoOfWavesCompleted);
+        }
+        Transform human = humans.GetChild(0);
         Assert.Equal(new Vector3(-0.7f, 0.7f, 0.7f), human.localScale);
         Assert.Equal(2, human.position.y, 2);
         Assert.True(human.position.x < -9);
         Scenes.Run(5);
         Assert.Equal(0, human.position.x, 0);
         Scenes.Run(5.1f);
-        Assert.Equal(0, humans.transform.childCount);
+        Assert.Equal(0, humans.childCount);
 
+        int score = GameManager.instance.SetGetCurrentScore;
+        Assert.True(score > 20);
+        while (PlayerHitController.instance.Health > 0) Scenes.Event(ZombieManager.instance.Boss.gameObject, "HitPlayer");
+        Host.Relaunch();
+        Assert.Equal(score, Play.Data.unlimitedModeHighScore);
+        Scenes.Launch();
+        Go();
+        GameManager.instance.CallState(GameState.GameOver);
+        Host.Relaunch();
+        Assert.Equal(score, Play.Data.unlimitedModeHighScore);
         Play.NoErrors();
     }
 
