@@ -40,16 +40,15 @@ public class FollowPosition : MonoBehaviour {
 		{
 		case FollowType.OnlyX :
 			// This lerps a fraction Time.deltaTime * Smooth of the gap each frame; at 60 fps and
-			// Smooth 3, about 5% of the gap. A nonzero OffSet.y or OffSet.z shifts y or z a little
-			// every frame.
-			thisTransform.position = Vector3.Lerp(thisTransform.position,new Vector3(TargetFollow.position.x + OffSet.x,thisTransform.position.y + OffSet.y,thisTransform.position.z + OffSet.z),Time.deltaTime * Smooth);
+			// Smooth 3, about 5% of the gap. Only x follows, so y and z stay where they are.
+			thisTransform.position = Vector3.Lerp(thisTransform.position,new Vector3(TargetFollow.position.x + OffSet.x,thisTransform.position.y,thisTransform.position.z),Time.deltaTime * Smooth);
 			break;
 		case FollowType.OnlyY:
 			break;
 		case FollowType.OnlyZ:
 			break;
 		case FollowType.XYboth:
-			thisTransform.position = Vector3.Lerp(thisTransform.position,new Vector3(TargetFollow.position.x + OffSet.x,TargetFollow.position.y + OffSet.y,thisTransform.position.z + OffSet.z),Time.deltaTime * Smooth);
+			thisTransform.position = Vector3.Lerp(thisTransform.position,new Vector3(TargetFollow.position.x + OffSet.x,TargetFollow.position.y + OffSet.y,thisTransform.position.z),Time.deltaTime * Smooth);
 			break;
 		case FollowType.XZboth:
 			break;

@@ -19,7 +19,7 @@ public class MoveObstacle : MonoBehaviour {
 		// parent position to Target.
 		Vector3[] Curve={Vector3.zero,transform.parent.position,Target,Vector3.zero
 		};
-		LeanTween.moveSpline(this.gameObject, Curve, 2).setEase(LeanTweenType.animationCurve);
+		LeanTween.moveSpline(this.gameObject, Curve, 2).setEase(LeanTweenType.linear);
 		LeanTween.scale (this.gameObject, new Vector3 (1, 1, 1), 2).setEase (LeanTweenType.easeInOutQuad);
 	}
 	void OnTriggerEnter2D(Collider2D Target)

@@ -22,8 +22,9 @@ public class RotateWithSlider : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Eases only the z angle toward Calculation each frame, scaled by Smooth; x and y are kept
-		// as they are.
+		// Eases only the z angle toward Calculation, a sine around the starting angle, each frame,
+		// scaled by Smooth; x and y are kept as they are.
+		Calculation = StartRotation.z + (Amplitude * Mathf.Sin((Time.time * Frequency) + phaseShift));
 		thisTransform.localEulerAngles=new Vector3 (thisTransform.localEulerAngles.x, thisTransform.localEulerAngles.y, Mathf.Lerp (thisTransform.localEulerAngles.z, Calculation, Time.deltaTime*Smooth));
 	}
 }

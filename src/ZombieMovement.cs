@@ -74,7 +74,7 @@ public class ZombieMovement : MonoBehaviour {
         Vector3[] MoveSpline = new Vector3[] { new Vector3(0f, 0f, 0f), StartPosition, ZombieManager.instance.PlayerTransform.position + new Vector3(RanDomSlot, 0.5f, 0f), new Vector3(0f, 0f, 0f) };
 
         // The player's position is read once here, so a player who moves later is not followed.
-        LeanTween.moveSpline(ThisZombie, MoveSpline, 20f).setEase(LeanTweenType.animationCurve).setOnComplete(onComplete => { // End up at the player with a lean to change the state
+        LeanTween.moveSpline(ThisZombie, MoveSpline, 20f).setEase(LeanTweenType.linear).setOnComplete(onComplete => { // End up at the player with a lean to change the state
             ThisZombiAnimation.SetInteger("AnimState", 1);
             ShadowAnimator.SetInteger("AnimState", 1);
         });
@@ -85,7 +85,7 @@ public class ZombieMovement : MonoBehaviour {
     void MoveCrawl() { // Crawl to the player
         Vector3[] MoveSpline = new Vector3[] { new Vector3(0f, 0f, 0f), StartPosition, ZombieManager.instance.PlayerTransform.position + new Vector3(RanDomSlot, 0.5f, 0f), new Vector3(0f, 0f, 0f) }; 
 
-        LeanTween.moveSpline(ThisZombie, MoveSpline, 20f).setEase(LeanTweenType.animationCurve).setOnComplete(onComplete => { // Move to player then change state
+        LeanTween.moveSpline(ThisZombie, MoveSpline, 20f).setEase(LeanTweenType.linear).setOnComplete(onComplete => { // Move to player then change state
             ThisZombiAnimation.SetInteger("AnimState", 1);
             ShadowAnimator.SetInteger("AnimState", 1);
         });
@@ -94,7 +94,7 @@ public class ZombieMovement : MonoBehaviour {
     void MoveStraightRun() { // Run straight to the player
         Vector3[] MoveSpline = new Vector3[] { new Vector3(0f, 0f, 0f), StartPosition, ZombieManager.instance.PlayerTransform.position + new Vector3(RanDomSlot, 0.5f, 0f), new Vector3(0f, 0f, 0f) };
 
-        LeanTween.moveSpline(ThisZombie, MoveSpline, 10f).setEase(LeanTweenType.animationCurve).setOnComplete(onComplete => { // Used a shorter time to move faster
+        LeanTween.moveSpline(ThisZombie, MoveSpline, 10f).setEase(LeanTweenType.linear).setOnComplete(onComplete => { // Used a shorter time to move faster
             ThisZombiAnimation.SetInteger("AnimState", 1);
             ShadowAnimator.SetInteger("AnimState", 1);
         });
@@ -177,7 +177,7 @@ public class ZombieMovement : MonoBehaviour {
     void MoveLimp() { // Movement with imaginary two legs until it gets very close to the player 
         Vector3[] MoveSpline = new Vector3[] { new Vector3(0f, 0f, 0f), StartPosition, ZombieManager.instance.PlayerTransform.position + new Vector3(RanDomSlot, 0.5f, 0f), new Vector3(0f, 0f, 0f) };
 
-        LeanTween.moveSpline(ThisZombie, MoveSpline, 25f).setEase(LeanTweenType.animationCurve).setOnComplete(onComplete => {
+        LeanTween.moveSpline(ThisZombie, MoveSpline, 25f).setEase(LeanTweenType.linear).setOnComplete(onComplete => {
             ThisZombiAnimation.SetInteger("AnimState", 1);
             ShadowAnimator.SetInteger("AnimState", 1);
         });
@@ -222,14 +222,14 @@ public class ZombieMovement : MonoBehaviour {
     void MoveRight() { // Go right and left repeatedly
         Vector3[] MoveSpline = new Vector3[] { new Vector3(0f, 0f, 0f), StartPosition, new Vector3(5f, 2f, 0f), new Vector3(0f, 0f, 0f) };
 
-        LeanTween.moveSpline(ThisZombie, MoveSpline, 20f).setEase(LeanTweenType.animationCurve).setOnComplete(onComplete => {
+        LeanTween.moveSpline(ThisZombie, MoveSpline, 20f).setEase(LeanTweenType.linear).setOnComplete(onComplete => {
             MoveLeft();
         });
     }
     void MoveLeft() {
         Vector3[] MoveSpline = new Vector3[] { new Vector3(0f, 0f, 0f), new Vector3(5f, 2f, 0f), StartPosition, new Vector3(0f, 0f, 0f) };
 
-        LeanTween.moveSpline(ThisZombie, MoveSpline, 20f).setEase(LeanTweenType.animationCurve).setOnComplete(onComplete => {
+        LeanTween.moveSpline(ThisZombie, MoveSpline, 20f).setEase(LeanTweenType.linear).setOnComplete(onComplete => {
             MoveRight();
         });
     }
@@ -286,6 +286,7 @@ public class ZombieMovement : MonoBehaviour {
     public void ShowDeadAnim() {
         // Stops the looping tint coroutines so they cannot recolour or damage a dead zombie.
         StopCoroutine("ZombieRadiated");
+        StopCoroutine("ZombieShock");
         StopCoroutine("SortingOrders");
         ZSucker.SetInteger("AnimState", 2);
         ThisZombiAnimation.SetInteger("AnimState", 2);
@@ -360,6 +361,9 @@ public class ZombieMovement : MonoBehaviour {
     /// Radiation damages 0.5 per second until Delay seconds have passed.
     /// </summary>
     public void StartRadiation(float Delay) {
+        // A new dose restarts the timer instead of running a second damage loop beside the first.
+        StopCoroutine("RadiateZomb");
+        StopCoroutine("ZombieRadiated");
         StartCoroutine("RadiateZomb", Delay);
     }
     public void StartShock(bool Activate) {
@@ -443,11 +447,13 @@ public class ZombieMovement : MonoBehaviour {
             // Only pauses the tween; resuming is left to whatever reacts to AnimState 1.
             LeanTween.pause(ThisZombie);
             ThisZombiAnimation.SetInteger("AnimState", 1);
+            ShadowAnimator.SetInteger("AnimState", 1);
         }
     }
     public void ChangeBossState() {
         // Resets the boss to AnimState 0 after launching the spit obstacle along its path.
         ZombieManager.instance.SpitGO.GetComponent<MoveObstacle>().SetPath();
         GetComponent<Animator>().SetInteger("AnimState", 0);
+        ShadowAnimator.SetInteger("AnimState", 0);
     }
 }

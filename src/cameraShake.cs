@@ -53,7 +53,7 @@ public class cameraShake : MonoBehaviour    //this script will shake the camera 
  			x *= Magnitude * damper;
  			y *= Magnitude * damper;
 			//apply the shake here
- 			Camera.main.transform.position = new Vector3(x, y, originalCamPos.z);
+ 			Camera.main.transform.position = new Vector3(originalCamPos.x + x, originalCamPos.y + y, originalCamPos.z);
  			yield return null;
  		}	
  		// Restores the position saved at the start; two overlapping shakes can restore a position

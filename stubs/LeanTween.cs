@@ -5,7 +5,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-public enum LeanTweenType { linear, easeInSine, easeInOutQuad, easeInExpo, easeInOutExpo, animationCurve }
+public enum LeanTweenType { linear, easeInSine, easeInOutQuad, easeInExpo, easeInOutExpo }
 
 public class LTSpline
 {

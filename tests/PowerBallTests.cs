@@ -329,6 +329,22 @@ public class PowerBallTests
         Assert.Equal(1, frozen.GetComponent<Animator>().speed);
         Scenes.Run(0.5f);
         Assert.NotEqual(at, frozen.position);
+
+        // a second dose restarts the radiation: one damage loop, for three seconds from that dose
+        GameObject spill = Object.Instantiate(ZombieManager.instance.ChemicalSpill).gameObject;
+        Scenes.Trigger(radiated.gameObject, spill);
+        Scenes.Run(1.5f);
+        Scenes.Trigger(radiated.gameObject, spill);
+        Scenes.Run(0.7f);
+        Assert.Equal(0.2f, Health(radiated), 3);
+        Scenes.Run(1.5f);
+        Assert.Equal(Color.green, radiated.GetComponent<SpriteRenderer>().color);
+        // a zombie killed on the coil is shocked no more
+        Scenes.Trigger(shocked.gameObject, coil);
+        Scenes.Trigger(shocked.gameObject, Shot(0, BallType.GrenadeBall).gameObject);
+        float dead = Health(shocked);
+        Scenes.Run(2);
+        Assert.Equal(dead, Health(shocked));
         Play.NoErrors();
     }
 
@@ -444,6 +460,7 @@ public class PowerBallTests
     {
         ToMatch();
         Transform view = Camera.main.transform;
+        view.position += new Vector3(1, 1, 0);
         Vector3 home = view.position;
         cameraShake.instance.ShakeItBaby(5);
         Scenes.Frames(1);
@@ -452,19 +469,24 @@ public class PowerBallTests
         Scenes.Frames(1);
         Assert.NotEqual(home, view.position);
         Assert.InRange(view.position.x - home.x, -0.09f, 0.09f);
+        Assert.InRange(view.position.y - home.y, -0.09f, 0.09f);
         Scenes.Run(1.1f);
         Assert.Equal(home, view.position);
 
         Transform shadow = Scenes.Find("BallShadow").transform, follower = Scenes.Find("PlayerFollower").transform;
+        shadow.GetComponent<FollowPosition>().OffSet = new Vector3(0, 1, 1);
+        follower.GetComponent<FollowPosition>().OffSet = new Vector3(0, 0, 1);
         BallManager.instance.BallControl[0].transform.position = new Vector3(2, 5, 0);
         Scenes.Run(3);
         Assert.Equal(2, shadow.position.x, 1);
         Assert.Equal(0, shadow.position.y);
+        Assert.Equal(0, shadow.position.z);
         Assert.Equal(-3, follower.position.y, 1);
-        Assert.InRange(Scenes.Find("Dial").transform.localEulerAngles.z, 0.1f, 5);
+        Assert.Equal(0, follower.position.z);
 
         Transform hole = Scenes.Find("Hole").transform, sway = Scenes.Find("HoleSway").transform, bob = Scenes.Find("HoleBob").transform;
-        float smallest = 9, largest = 0, left = 9, right = -9, low = 9, high = -9;
+        Transform dial = Scenes.Find("Dial").transform;
+        float smallest = 9, largest = 0, left = 9, right = -9, low = 9, high = -9, least = 360, most = 0;
         for (int frame = 0; frame < 400; frame++)
         {
             Scenes.Frames(1);
@@ -474,6 +496,8 @@ public class PowerBallTests
             right = System.Math.Max(right, sway.localPosition.x);
             low = System.Math.Min(low, bob.localPosition.y);
             high = System.Math.Max(high, bob.localPosition.y);
+            least = System.Math.Min(least, dial.localEulerAngles.z);
+            most = System.Math.Max(most, dial.localEulerAngles.z);
             Assert.Equal(hole.localScale.x, hole.localScale.y);
             Assert.Equal(1, sway.localPosition.y);
             Assert.Equal(-1, bob.localPosition.x);
@@ -484,6 +508,9 @@ public class PowerBallTests
         Assert.InRange(right, -0.5f, 0);
         Assert.InRange(low, 1, 1.5f);
         Assert.InRange(high, 2.5f, 3);
+        // the dial swings around its starting 90 degrees
+        Assert.InRange(least, 89, 89.9f);
+        Assert.InRange(most, 90.1f, 91);
         Play.NoErrors();
     }
 }
