@@ -151,8 +151,8 @@ public class BallManager : MonoBehaviour
     {
         int X =Random.Range(0,purchesedBalls.Count);
         ShootBallType = checkNameAndReply(purchesedBalls[X].name);
-        // When the chosen ball has run out, it is removed from the pool but ShootBallType keeps it
-        // for this pick, so that pick still throws the empty ball.
+        // When the chosen ball has run out, it is removed from the pool and this pick throws the
+        // plain SeasonHard ball.
         checkAvailablePowerBalls(ShootBallType);
         // AnimState 2 plays while waiting for a new zombie layer, and 1 is the normal bowling
         // loop.
@@ -259,6 +259,8 @@ public class BallManager : MonoBehaviour
     void RemovePurchasedBall(string name)
     {
         print(name);
+        // The ball that ran out is not thrown; the plain ball goes instead.
+        ShootBallType = BallType.SeasonHard;
         // Removing while indexing forward skips the element after each removal; the names are
         // unique in practice, so only one entry matches.
         for(int i = 0; i < purchesedBalls.Count; i++)

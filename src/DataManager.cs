@@ -80,8 +80,10 @@ public class DataManager : MonoBehaviour
     void Awake()
     {
          // Awake takes over the static slot even if the getter already filled it, so the component
-         // placed in the scene wins over a lookup made earlier.
+         // placed in the scene wins over a lookup made earlier. Like the getter's, it survives
+         // scene loads.
          Instance = this;
+         DontDestroyOnLoad(gameObject);
 
         FlurryAndroid.SetLogEnabled(true);
       

@@ -205,14 +205,15 @@ public class GameManager : MonoBehaviour
     }
     public void unlockNextLevel()
     {
-        // index is capped at 14 but is never stored or used, so this method does not unlock the
-        // next level.
+        // index is capped at 14 and stored after the won level's zombie is unlocked, so the next
+        // level is the current one from here on.
         int index = DataManager.instance.current_level;
         if (index + 1 < 15)
         {
             index++;
         }
         UnlockNewZombie(DataManager.instance.current_pack, DataManager.instance.current_level);
+        DataManager.instance.current_level = index;
         // highScoreNormalMode adds up scores across wins instead of keeping the best one.
         // currentCoins is overwritten with this match's score.
         DataManager.instance.highScoreNormalMode += SetGetCurrentScore;
@@ -221,8 +222,8 @@ public class GameManager : MonoBehaviour
         DataManager.instance.Save();
 
         // Sets zombieCount to one less than the first locked slot, giving the last unlocked
-        // zombie. If slot 0 is locked it becomes -1. If every slot is unlocked the loop never
-        // breaks and zombieCount stays unchanged.
+        // zombie. If slot 0 is locked it becomes -1. If every slot is unlocked it is the last slot.
+        zombieCount = DataManager.instance.ZombieUnlock.Length - 1;
         for(int i =0;i< DataManager.instance.ZombieUnlock.Length;i++)
         {
             if(!DataManager.instance.ZombieUnlock[i])
@@ -248,6 +249,7 @@ public class GameManager : MonoBehaviour
         DataManager.instance.highScoreNormalMode+= SetGetCurrentScore;
 
         DataManager.instance.Save();
+        zombieCount = DataManager.instance.ZombieUnlock.Length - 1;
         for (int i = 0; i < DataManager.instance.ZombieUnlock.Length; i++)
         {
             if (!DataManager.instance.ZombieUnlock[i])

@@ -28,8 +28,8 @@ public class HumanManager : MonoBehaviour
     public int generateHumanAfterZombieDeadCount;
     public string wayPath;
     /// <summary>
-    /// Only pack 0 writes false and only pack 1 level 1 writes true, so in other packs this keeps
-    /// whatever value it already had.
+    /// Pack 0 and the other waves of pack 1 level 1 write false, and only that level's waves 1, 3,
+    /// 5 and 7 write true, so in other packs this keeps whatever value it already had.
     /// </summary>
     public bool genrateHumanBool;
 
@@ -411,6 +411,8 @@ public class HumanManager : MonoBehaviour
                                 generateHumanAfterZombieDeadCount = 3;
                                 break;
                             default:
+                                // The waves between turn generation off again.
+                                genrateHumanBool = false;
                                 break;
                         }
                         break;

@@ -44,7 +44,8 @@ public class PackSelectionManager : MonoBehaviour
 
         // zombieCount becomes the index of the last unlocked zombie before the first locked one.
         // Example: {true, true, false, ...} gives 1. If every zombie is unlocked, zombieCount
-        // keeps its inspector value.
+        // is the last slot.
+        zombieCount = DataManager.instance.ZombieUnlock.Length - 1;
         for (int i = 0; i < DataManager.instance.ZombieUnlock.Length; i++)
         {
             if (!DataManager.instance.ZombieUnlock[i])

@@ -66,7 +66,12 @@ public class SoundManager : MonoBehaviour
         batingAS.volume = MainMenuManager.instance.sfxControl.value;
         zombieKillAS.volume = MainMenuManager.instance.sfxControl.value;
         popUpAS.volume = MainMenuManager.instance.sfxControl.value;
-        zombieKillAS.volume = MainMenuManager.instance.sfxControl.value;
+        playerHitAs.volume = MainMenuManager.instance.sfxControl.value;
+        winAS.volume = MainMenuManager.instance.sfxControl.value;
+        audienceAS.volume = MainMenuManager.instance.sfxControl.value;
+        starAS.volume = MainMenuManager.instance.sfxControl.value;
+        eatingAS.volume = MainMenuManager.instance.sfxControl.value;
+        slideSound.volume = MainMenuManager.instance.sfxControl.value;
 
     }
 
@@ -91,10 +96,10 @@ public class SoundManager : MonoBehaviour
     {
         print(Application.loadedLevelName);
             // Plays the Gui clip whatever scene is loaded. The volume comes from
-            // DataManager.sound.
+            // DataManager.music.
             bgSound.clip = Gui;
             bgSound.Play();
-            bgSound.volume = DataManager.instance.sound;
+            bgSound.volume = DataManager.instance.music;
     
     }
 

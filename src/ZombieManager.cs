@@ -287,9 +287,9 @@ public class ZombieManager : MonoBehaviour
 		}
 
 
-		// stars includes the saved rating, so a loss on a level with earlier stars skips
-		// SetFailedScore and shows no stars.
-		if(stars > 0 ){
+		// stars includes the saved rating, so only a win shows stars and a loss always gets
+		// SetFailedScore.
+		if(stars > 0 && destroy.ins.won){
 
 			if(destroy.ins.won){
 				GUIManager.instance.showstars = true;

@@ -17,12 +17,12 @@ public class buybat : MonoBehaviour {
 	void Start () {
 		instance = this;
 		Debug.Log(gameObject.transform.GetChild(0).GetComponent<Text>().text);
-		DataManager.instance.FlurryLogEvent("Click On Buy Bat Event");
 	
 	}
 	
 	public void OnClick()
 	{
+		DataManager.instance.FlurryLogEvent("Click On Buy Bat Event");
 		// Bat states are 0 = locked, 1 = owned and 2 = equipped.
 		x = int.Parse(gameObject.name);
 		print(x);

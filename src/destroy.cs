@@ -226,9 +226,9 @@ public class destroy : MonoBehaviour {
         }
         // Once scoreV reaches the target, target_run is lowered by the per-level table, e.g. level
         // 0 shows 15 after a target of 20; level 6 stays 75 and level 7 rises to 85. won only
-        // becomes true ten seconds later in GameWonDance, so this block and GameWon repeat every
-        // frame until then.
-        if (scoreV >= target_run && !won)
+        // becomes true ten seconds later in GameWonDance, so stop_zombie, set by GameWon, keeps
+        // this block from repeating until then.
+        if (scoreV >= target_run && !won && !stop_zombie)
         {
             if (DataManager.instance.current_level == 0)
             {
@@ -265,10 +265,11 @@ public class destroy : MonoBehaviour {
             GameWon();
         }
         // A loss needs ten wickets or no health, and is ignored once won is set. During the
-        // ten-second win delay won is still false, so a loss can still start.
+        // ten-second win delay won is still false, so a loss can still start. gameover, set by
+        // GameLoss, starts it only once.
         if (wicket >= 10 || healthover)
         {
-            if (!won)
+            if (!won && !gameover)
             {
                 GameLoss();
             }
@@ -325,8 +326,13 @@ public class destroy : MonoBehaviour {
 
                     // Clamp for a left-handed swing: x is kept at or above -2 and y at or below
                     // 2.3. For example (-3, 4) becomes (-2, 2.3) and (1, 5) becomes (1, 2.3).
-                    // Touch input always uses this lefty clamp, whatever the player type.
-                    if (direction.y > 2.3 || direction.x < -2)
+                    // A righty's x is capped at 2 instead, as on the keyboard path.
+                    if (DataManager.instance.GetSetPlayer == PlayerType.Righty)
+                    {
+                        if (direction.x > 2) direction = new Vector2(2, direction.y);
+                        if (direction.y > 2.3) direction = new Vector2(direction.x, 2.3f);
+                    }
+                    else if (direction.y > 2.3 || direction.x < -2)
                     {
                         if (direction.x < -2 && direction.y < 2.3)
                         {

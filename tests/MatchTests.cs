@@ -121,6 +121,7 @@ public class MatchTests
         Play.ToMatch(3);
         GameManager.instance.CallState(GameState.GameWon);
         Assert.True(Play.Data.ZombieUnlock[1]);
+        Assert.Equal(4, Play.Data.current_level);
         Assert.True(Scenes.Find("WonPanel").activeSelf);
         Assert.Equal(0, Time.timeScale);
 
@@ -172,18 +173,20 @@ public class MatchTests
     }
 
     [Fact]
-    public void TheZKeyHitsWithTheClampOfARighty()
+    public void ASwipeAndTheZKeyHitWithTheClampOfARighty()
     {
         Play.Player(0, 1, data => data.GetSetPlayer = PlayerType.Righty);
         Play.ToMatch(1);
         Play.StartMatch();
         Play.Hit(new Vector2(400, 500));
-        Assert.Equal(new Vector2(4, 2.3f), destroy.ins.direction);
+        Assert.Equal(new Vector2(2, 2.3f), destroy.ins.direction);
         Scenes.Event(Bowler.ins.gameObject, "do_throw");
         Scenes.Trigger(PlayerTurn.ins.gameObject, destroy.ins.newBallIns);
         Scenes.Key("z");
         Assert.Equal(new Vector2(2, 2.3f), destroy.ins.direction);
         Assert.True(destroy.ins.newBallIns.GetComponent<Ball_Manager>().hitball);
+        Play.Hit(new Vector2(-400, 100));
+        Assert.Equal(new Vector2(-4, 1), destroy.ins.direction);
         Play.NoErrors();
     }
 
@@ -243,11 +246,13 @@ public class MatchTests
         Play.ToMatch(0);
         Play.StartMatch();
         for (int ball = 0; ball < 22; ball++) Scenes.Event(Bowler.ins.gameObject, "do_throw");
+        int crowd = SoundManager.instance.audienceAS.plays;
         for (int kill = 0; kill < 4; kill++) Play.Kill(3);
         Scenes.Frames(1);
         Assert.True(destroy.ins.stopall);
         Scenes.Run(9.5f);
         Assert.False(destroy.ins.won);
+        Assert.Equal(crowd + 1, SoundManager.instance.audienceAS.plays);
         Scenes.Run(0.6f);
         Assert.True(destroy.ins.won);
         Assert.Equal(4, Bowler.ins.ballcount);
@@ -285,6 +290,10 @@ public class MatchTests
         Assert.Equal(150 * 6, Play.Data.currentxp);
         Assert.Equal(3, Play.Data.earnStars[0, 2]);
         Assert.True(Play.Data.LevelUnlocked[0, 3]);
+        // a loss on the level that has its stars gets the failure text
+        destroy.ins.won = false;
+        ZombieManager.instance.Result();
+        Assert.Equal("Restart Tutorial ?", GUIManager.instance.ScoreFail.text);
         Play.NoErrors();
     }
 

@@ -394,7 +394,7 @@ public class PowerBallTests
     }
 
     [Fact]
-    public void TwoUnlimitedWavesBringUnlockedZombiesBystandersAndTheBossAndGameOverKeepsTheBetterHighScore()
+    public void UnlimitedWavesBringUnlockedZombiesBystandersOnTheirWavesAndTheBossAndGameOverKeepsTheBetterHighScore()
     {
         Unlimited(data =>
         {
@@ -440,6 +440,11 @@ public class PowerBallTests
         Scenes.Run(5);
         Assert.Equal(0, human.position.x, 0);
         Scenes.Run(5.1f);
+        Assert.Equal(0, humans.childCount);
+        // the third wave has no entry of its own, so no bystander crosses
+        Transform[] third = Wave();
+        Assert.Equal(5, third.Length);
+        foreach (Transform zombie in third) Kill(zombie);
         Assert.Equal(0, humans.childCount);
 
         int score = GameManager.instance.SetGetCurrentScore;

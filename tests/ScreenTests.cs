@@ -48,7 +48,7 @@ public class ScreenTests
         Scenes.Frames(1);
         SoundManager sound = SoundManager.instance;
         Assert.Equal(0.3f, sound.bgSound.volume);
-        Assert.All(new[] { sound.buttonClickAS, sound.batingAS, sound.zombieKillAS, sound.popUpAS }, s => Assert.Equal(0.6f, s.volume));
+        Assert.All(new[] { sound.buttonClickAS, sound.batingAS, sound.zombieKillAS, sound.popUpAS, sound.playerHitAs, sound.winAS, sound.audienceAS, sound.starAS, sound.eatingAS, sound.slideSound }, s => Assert.Equal(0.6f, s.volume));
 
         Scenes.Click("Ok");
         Host.Relaunch();
