@@ -113,16 +113,16 @@ public class HumanManager : MonoBehaviour
             // at 9, 6, 3 and 0 remaining, and each call at such a count spawns another batch.
             if (zombieContainer.childCount % generateHumanAfterZombieDeadCount == 0)
             {
-                // A single human takes the configured wayPath. Any other count uses tp1, which
+                // A single human takes the configured wayPath. Any other count uses SpawnHumansBothWays, which
                 // hard-codes one path per side.
                 if (noOfHumansInWave == 1)
                 {
 
-                    tp(wayPath);
+                    SpawnHumansOnPath(wayPath);
                 }
                 else
                 {
-                    tp1();
+                    SpawnHumansBothWays();
                 }
                 // human_GO is overwritten by each batch, so only the latest batch is referenced
                 // here; earlier ones still finish their tween and destroy themselves.
@@ -162,7 +162,7 @@ public class HumanManager : MonoBehaviour
     /// Spawns noOfHumansInWave humans on a single path, alternating the sprite and animator between
     /// indices 0 and 1.
     /// </summary>
-    void tp(string path)
+    void SpawnHumansOnPath(string path)
     {
 
         // Reseeding from the tick count changes Unity's global random state for every other caller
@@ -171,25 +171,25 @@ public class HumanManager : MonoBehaviour
         // The start index may be any sprite, but the toggle below only ever produces 0 or 1
         // afterwards, so both humanSprite and humanAnimController need at least two entries and
         // must be kept parallel.
-        var rr = Random.Range(0, humanSprite.Length);
+        var spriteIndex = Random.Range(0, humanSprite.Length);
         for (var i = 0; i < noOfHumansInWave; i++)
         {
 
 
             human_GO[i] = Instantiate(humanPrefab, humanPrefab.transform.position, Quaternion.identity) as GameObject;
-            human_GO[i].GetComponent<SpriteRenderer>().sprite = humanSprite[rr];
-            human_GO[i].GetComponent<Animator>().runtimeAnimatorController = humanAnimController[rr];
+            human_GO[i].GetComponent<SpriteRenderer>().sprite = humanSprite[spriteIndex];
+            human_GO[i].GetComponent<Animator>().runtimeAnimatorController = humanAnimController[spriteIndex];
             // Parenting under this manager keeps spawned humans out of zombieContainer, whose
             // child count drives the spawn test.
             human_GO[i].transform.SetParent(ThisObject.transform);
             human_GO[i].GetComponent<HumanBallDestroyer>().Path = path;
-            if (rr == 0)
+            if (spriteIndex == 0)
             {
-                rr = 1;
+                spriteIndex = 1;
             }
             else
             {
-                rr = 0;
+                spriteIndex = 0;
             }
         }
 
@@ -198,24 +198,24 @@ public class HumanManager : MonoBehaviour
     /// <summary>
     /// Two-human spawn: the first walks left to right and the second right to left.
     /// </summary>
-    void tp1()
+    void SpawnHumansBothWays()
     {
         Random.seed = System.Environment.TickCount;
-        var rr = Random.Range(0, humanSprite.Length);
+        var spriteIndex = Random.Range(0, humanSprite.Length);
         
         for (var i = 0; i < noOfHumansInWave; i++)
         {
             human_GO[i] = Instantiate(humanPrefab, humanPrefab.transform.position, Quaternion.identity) as GameObject;
-            human_GO[i].GetComponent<SpriteRenderer>().sprite = humanSprite[rr];
-            human_GO[i].GetComponent<Animator>().runtimeAnimatorController = humanAnimController[rr];
+            human_GO[i].GetComponent<SpriteRenderer>().sprite = humanSprite[spriteIndex];
+            human_GO[i].GetComponent<Animator>().runtimeAnimatorController = humanAnimController[spriteIndex];
             human_GO[i].transform.SetParent(ThisObject.transform);
-            if (rr == 0)
+            if (spriteIndex == 0)
             {
-                rr = 1;
+                spriteIndex = 1;
             }
             else
             {
-                rr = 0;
+                spriteIndex = 0;
             }
         }
         // Indices 0 and 1 are written unconditionally, so human_GO must hold at least two elements
@@ -405,7 +405,7 @@ public class HumanManager : MonoBehaviour
                                 noOfHumansInWave = 1;
                                 wayPath = "LeftToRight";
                                 // Reallocating clears references to earlier humans. The array
-                                // length must match noOfHumansInWave because tp and tp1 write to
+                                // length must match noOfHumansInWave because SpawnHumansOnPath and SpawnHumansBothWays write to
                                 // every index.
                                 human_GO = new GameObject[noOfHumansInWave];
                                 generateHumanAfterZombieDeadCount = 3;
@@ -525,7 +525,7 @@ public class HumanManager : MonoBehaviour
                             case 2:
                             case 4:
                             case 6:
-                                // With two humans, tp1 ignores wayPath and sends one across in
+                                // With two humans, SpawnHumansBothWays ignores wayPath and sends one across in
                                 // each direction.
                                 noOfHumansInWave = 2;
                                 wayPath = "RightToLeft";
